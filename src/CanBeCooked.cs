@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component; the Grill looks for it on colliders that stay inside its trigger.
+/// </summary>
+public class CanBeCooked : MonoBehaviour
+{
+
+}

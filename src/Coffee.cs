@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// A MonoBehaviour, not a Drug subclass, so the consume logic does not apply to it.
+/// </summary>
+public class Coffee : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public static class PlayerPrefsBool
+{
+    public static void SetBool(string name, bool booleanValue)
+    {
+        PlayerPrefs.SetInt(name, booleanValue ? 1 : 0);
+    }
+
+    public static bool GetBool(string name)
+    {
+        // Only a stored 1 reads true; a missing key reads as 0, so false.
+        var isSet = PlayerPrefs.GetInt(name) == 1;
+        return isSet;
+    }
+
+    public static bool GetBool(string name, bool defaultValue)
+    {
+        return PlayerPrefs.HasKey(name) ? GetBool(name) : defaultValue;
+    }
+
+}

@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using Random = System.Random;
+
+public class RandomGenerator : MonoBehaviour
+{
+    [SerializeField] private string m_objectName;
+    private string[] randomDrinkNames;
+
+    private void Update()
+    {
+        var timer = 0.0f; 
+        var timeout = 3.0f; 
+
+        if (Time.time > timer) {  
+            timer = Time.time + timeout * Time.deltaTime;
+            RandomNameGenerator();
+        }
+    }
+
+    /// <summary>
+    /// Picks one of the three names and stores it in m_objectName.
+    /// </summary>
+    void RandomNameGenerator()
+    {
+        randomDrinkNames = new[]
+        {
+            "Piss Light 5%",
+            "Piss Strong 9%",
+            "Piss Vodka 66%"
+        };
+
+        var randomizer = new Random();
+        // Next(Length) returns 0 to Length - 1, so the index always stays inside the array.
+        var randomDrink = randomizer.Next(randomDrinkNames.Length);
+        var randomDrinkName = randomDrinkNames[randomDrink];
+
+        m_objectName = randomDrinkName;
+    }
+}

@@ -1,0 +1,122 @@
+using UnityEngine;
+
+/// <summary>
+/// Fills its shelves at start and, after enough counted days, refills empty spawn points.
+/// </summary>
+public class Shop : MonoBehaviour
+{
+    public static bool productIsBought;
+
+    /// <summary>
+    /// Each prefab must carry a Drink component, since RespawnProduct reads so_drink from it.
+    /// </summary>
+    public Consumeable beer;         //prefab to spawn (will be needed when buying a product)
+    public Consumeable vodka;        //prefab to spawn (will be needed when buying a product)
+    public Consumeable water;        //prefab to spawn (will be needed when buying a product)
+
+    public Transform[] beerSpawnPoints;    // place where objects will respawn when bought
+    public Transform[] vodkaSpawnPoints;   // place where objects will respawn when bought
+    public Transform[] waterSpawnPoints;   // place where objects will respawn when bought
+
+    public int daysToRespawn;
+
+    void Start()
+    {
+        SpawnEachProduct();
+    }
+
+    void Update()
+    {
+        SpawnProduct();
+    }
+
+    //Spawn each product in each point
+    void SpawnEachProduct()
+    {
+        // The purchase flag is reset inside each loop; the end result is the same as resetting it
+        // once.
+        foreach(Transform item in beerSpawnPoints)
+        {
+            Consumeable currentItem =  S_Transform.InstantiateObject(beer, item.position, Quaternion.identity);
+            // Items are parented to their spawn point, so childCount tells whether that point
+            // still holds an item.
+            currentItem.transform.parent = item;
+            currentItem.canBuy = true;
+            productIsBought = false;
+        }
+
+        foreach(Transform item in vodkaSpawnPoints)
+        {
+            Consumeable currentItem =  S_Transform.InstantiateObject(vodka, item.position, Quaternion.identity);
+            currentItem.transform.parent = item;
+            currentItem.canBuy = true;
+            productIsBought = false;
+        }
+
+        foreach(Transform item in waterSpawnPoints)
+        {
+            Consumeable currentItem =  S_Transform.InstantiateObject(water, item.position, Quaternion.identity);
+            currentItem.transform.parent = item;
+            currentItem.canBuy = true;
+            productIsBought = false;
+        }
+    }
+
+    // Spawn only bought products
+    void SpawnProduct()
+    {
+        // shopRespawnDays starts at 1, so with daysToRespawn 2 a restock happens on the third
+        // counted rollover.
+        if(Clock.shopRespawnDays > daysToRespawn)
+        {
+            if (productIsBought)
+                RespawnProduct();                    
+
+            // The count goes back to 1 even when nothing was bought.
+            Clock.shopRespawnDays = 1;
+        }
+    }
+
+    void RespawnProduct()
+    {
+        foreach(Transform item in beerSpawnPoints)
+        {
+            // Only empty points are filled; an item is counted only while it stays parented to the
+            // point.
+            if(item.childCount <= 0)
+            {
+                Consumeable currentItem = S_Transform.InstantiateObject(beer, item.position, Quaternion.identity);
+                currentItem.transform.parent = item;
+                currentItem.canBuy = true;
+                // Resets the amount from the asset as well, in case it was changed before this
+                // point.
+                currentItem.amountToConsume = currentItem.GetComponent<Drink>().so_drink.drinkAmount;
+            }
+            productIsBought = false;
+        }
+        
+        foreach(Transform item in vodkaSpawnPoints)
+        {
+            if(item.childCount <= 0)
+            {
+                Consumeable currentItem = S_Transform.InstantiateObject(vodka, item.position, Quaternion.identity);
+                currentItem.transform.parent = item;
+                currentItem.canBuy = true;
+                currentItem.amountToConsume = currentItem.GetComponent<Drink>().so_drink.drinkAmount;
+            }
+            productIsBought = false;
+        }
+
+        foreach(Transform item in waterSpawnPoints)
+        {
+            if(item.childCount <= 0)
+            {
+                Consumeable currentItem = S_Transform.InstantiateObject(water, item.position, Quaternion.identity);
+                currentItem.transform.parent = item;
+                currentItem.canBuy = true;
+                currentItem.amountToConsume = currentItem.GetComponent<Drink>().so_drink.drinkAmount;
+            }
+            productIsBought = false;
+        }
+    }
+}
