@@ -36,8 +36,8 @@ public abstract class Drink : Consumeable
                 if (other.relativeVelocity.sqrMagnitude >= groundHitPower)
                 {
                     SFX_Storage.bottleHitGroundSFX();
-                    S_Transform.MoveObjectToTrashBin(transform);
                     S_Transform.InstantiateObject(brokenBottlePrefab, transform.position, transform.rotation);
+                    S_Transform.MoveObjectToTrashBin(transform);
                 }
                 else SFX_Storage.emptyBottleHitGroundSFX();
             }

@@ -29,6 +29,11 @@ public class Foods : InteractableObject
             objectName = "Sausage";
         }
 
+        if (foodType == FoodType.Sandwich)
+        {
+            objectName = "Sandwich";
+        }
+
         if (foodType == FoodType.Apple)
         {
             objectName = "Apple";

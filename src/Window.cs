@@ -24,10 +24,10 @@ public class Window : Openable
                 // Uses the bottle sounds for the window as well: break on hard hits, clink on soft
                 // ones.
                 SFX_Storage.bottleHitGroundSFX();
-                // The window is moved away before the broken prefab is placed at its position and
-                // rotation.
-                S_Transform.MoveObjectToTrashBin(transform);
+                // The broken prefab is placed at the window's position and rotation before the
+                // window is moved away.
                 S_Transform.InstantiateObject(brokenWindowPrefab, transform.position, transform.rotation);
+                S_Transform.MoveObjectToTrashBin(transform);
             }
             else SFX_Storage.emptyBottleHitGroundSFX();
         }
