@@ -258,8 +258,8 @@ public class Game
 
         switch (words[0])
         {
-            case "look" when GameObject.Find(name):
-                Vector3 direction = GameObject.Find(name).transform.position - _camera.position;
+            case "look" when GameObject.Find(name) is GameObject target:
+                Vector3 direction = target.transform.position - _camera.position;
                 _player.rotation = Quaternion.LookRotation(new Vector3(direction.x, 0, direction.z));
                 _camera.rotation = Quaternion.LookRotation(direction);
                 Frames(Step);

@@ -65,7 +65,7 @@ public class Vitals : MonoBehaviour
 
     public void AddFatigue(float amount)
     {
-        Clock.fatigueTime = Gauge(Clock.fatigueTime + amount, 5);
+        Clock.fatigueTime += amount;
     }
 
     float Gauge(float value, int slider)
