@@ -67,7 +67,7 @@ public class Clock : MonoBehaviour
             if (Vitals._fatigue >= Player.instance.GetComponent<Vitals>().vitalSliders[5].maxValue) fatigueDay++;
 
             _currentDay++;
-            clockTime = 0;
+            clockTime -= 24;
         }
 
         _currentTime = TimeSpan.FromHours(clockTime);

@@ -79,8 +79,7 @@ public abstract class Drink : Consumeable
 
     #region On Start Consuming
     /// <summary>
-    /// Applies the full amounts once per frame while drinking, so the total gain depends on frame
-    /// rate, not on the amount.
+    /// Applies the amounts per second of drinking, scaled by the frame time.
     /// </summary>
     IEnumerator Consume()
     {
@@ -88,18 +87,18 @@ public abstract class Drink : Consumeable
         if(this is IAlcohol)
         {
             
-            Player.instance.GetComponent<Vitals>().Drink(drink);
-            Player.instance.GetComponent<Vitals>().AddHunger(hunger);
-            Player.instance.GetComponent<Vitals>().AddUrine(urine);
-            Player.instance.GetComponent<Vitals>().AddAlcohol(alcohol);
-            Player.instance.GetComponent<Vitals>().AddFatigue(fatigue);
+            Player.instance.GetComponent<Vitals>().Drink(drink * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().AddHunger(hunger * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().AddUrine(urine * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().AddAlcohol(alcohol * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().AddFatigue(fatigue * Time.deltaTime);
             
         }
         else
         {
-            Player.instance.GetComponent<Vitals>().Drink(drink);
-            Player.instance.GetComponent<Vitals>().Eat(food);
-            Player.instance.GetComponent<Vitals>().AddUrine(urine);
+            Player.instance.GetComponent<Vitals>().Drink(drink * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().Eat(food * Time.deltaTime);
+            Player.instance.GetComponent<Vitals>().AddUrine(urine * Time.deltaTime);
         }
 
         amountToConsume -= 5 * Time.deltaTime;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A drink's name, cost and what each frame of drinking it does to the vitals.
+/// A drink's name, cost and what each second of drinking it does to the vitals.
 /// </summary>
 public class Drink_SO : ScriptableObject
 {

@@ -37,8 +37,8 @@ public abstract class Food : Consumeable
     #region On Start Consuming
     IEnumerator Consume()
     {
-        Player.instance.GetComponent<Vitals>().Eat(food);
-        Player.instance.GetComponent<Vitals>().AddThirst(thirst);
+        Player.instance.GetComponent<Vitals>().Eat(food * Time.deltaTime);
+        Player.instance.GetComponent<Vitals>().AddThirst(thirst * Time.deltaTime);
 
         // Drains at 5 units per second, the same rate as drinks.
         amountToConsume -= 5 * Time.deltaTime;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A food's name, cost and what each frame of eating it does to the vitals.
+/// A food's name, cost and what each second of eating it does to the vitals.
 /// </summary>
 public class Food_SO : ScriptableObject
 {

@@ -6,10 +6,10 @@ public class RandomGenerator : MonoBehaviour
 {
     [SerializeField] private string m_objectName;
     private string[] randomDrinkNames;
+    private float timer;
 
     private void Update()
     {
-        var timer = 0.0f; 
         var timeout = 3.0f; 
 
         if (Time.time > timer) {  

@@ -34,9 +34,9 @@ public class ItemTests : GameTest
         Run("press Interaction");
         Assert.True(Find<Animator>("Player").GetBool("isConsuming"));
         Run("wait 3");
-        Assert.Equal(40 * 0.5f, Vitals._alcohol, 0);
-        Assert.Equal(40 * 0.3f, Vitals._urine, 0);
-        Assert.Equal(40 * 0.1f, Vitals._hunger, 0);
+        Assert.Equal(2 * 0.5f, Vitals._alcohol, 2);
+        Assert.Equal(2 * 0.3f, Vitals._urine, 2);
+        Assert.Equal(2 * 0.1f, Vitals._hunger, 2);
         Assert.True(beer.isEmpty);
         Assert.Null(beer.transform.parent);
         Assert.False(Find<Animator>("Player").GetBool("isConsuming"));
@@ -49,8 +49,8 @@ public class ItemTests : GameTest
     {
         vitals.AddHunger(20);
         Run("look Sausage", "press Action", "press Interaction", "wait 2");
-        Assert.Equal(0, Vitals._hunger);
-        Assert.Equal(20 * 0.5f, Vitals._thirst, 1);
+        Assert.Equal(20 - 2, Vitals._hunger, 2);
+        Assert.Equal(0.5f, Vitals._thirst, 2);
         Assert.Equal("TrashBin", GameObject.Find("Sausage").transform.parent.name);
     }
 

@@ -45,6 +45,10 @@ public class PlayerTests : GameTest
         Assert.Equal(4 / 2.6f, Vitals._hunger, 2);
         Assert.Equal(4 / 2.45f, Vitals._thirst, 2);
         Assert.Equal(3, Vitals._alcohol, 2);
+
+        Clock.clockTime = 22;
+        Run("press Interaction");
+        Assert.Matches("^02:0[0-9] - Day: 2", game.Run("wait 0.05"));
     }
 
     [Fact]

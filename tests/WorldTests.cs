@@ -61,11 +61,15 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void RandomGenerator_PicksOneOfItsNames()
+    public void RandomGenerator_PicksOneOfItsNamesOnlyAfterItsTimeout()
     {
+        FieldInfo name = typeof(RandomGenerator).GetField("m_objectName", BindingFlags.Instance | BindingFlags.NonPublic);
+        var generator = Find<RandomGenerator>("RandomGenerator");
+        name.SetValue(generator, "kept");
         Run("wait 0.1");
-        object name = typeof(RandomGenerator).GetField("m_objectName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Find<RandomGenerator>("RandomGenerator"));
-        Assert.Contains(name, new[] { "Piss Light 5%", "Piss Strong 9%", "Piss Vodka 66%" });
+        Assert.Equal("kept", name.GetValue(generator));
+        Run("wait 0.1");
+        Assert.Contains(name.GetValue(generator), new[] { "Piss Light 5%", "Piss Strong 9%", "Piss Vodka 66%" });
     }
 
     [Fact]

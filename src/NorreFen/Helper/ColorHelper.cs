@@ -18,7 +18,7 @@ namespace NorreFen.Helper
 
             hexStrColor = hexStrColor.Replace("#", "").Replace("0x", "").Replace("$", "");
 
-            if (hexStrColor.Length < 0)
+            if (hexStrColor.Length < 1)
                 return fallbackColor;
 
             // Each channel needs a full hex pair: "#FF8000" gives 255, 128, 0 with alpha 255. A
