@@ -72,9 +72,8 @@ public class Clock : MonoBehaviour
 
         _currentTime = TimeSpan.FromHours(clockTime);
         // TimeSpan.ToString gives "hh:mm:ss", so the first two parts give hours and minutes.
-        string[] temp = _currentTime.ToString().Split(':');
-        string dayString = _currentDay.ToString();
-        clockText.text = temp[0] + ":" + temp[1] + " - Day: " + dayString;
+        string[] timeParts = _currentTime.ToString().Split(':');
+        clockText.text = timeParts[0] + ":" + timeParts[1] + " - Day: " + _currentDay;
     }
 
     void FatigueClock(float moveFatigue, float alcoholFatigue)
@@ -98,7 +97,5 @@ public class Clock : MonoBehaviour
             fatigueTime = 0;
             fatigueDay = 1;
         }
-
-        TimeSpan tempTime = TimeSpan.FromHours(fatigueTime);
     }
 }

@@ -29,11 +29,10 @@ public abstract class Drink : Consumeable
     {
         if (this is IGlassBottle)
         {
-            Collision other = collision;
-            if (other != null && other.gameObject.GetComponent<CanBreakThings>())
+            if (collision != null && collision.gameObject.GetComponent<CanBreakThings>())
             {
                 // Hard hits break the bottle into a prefab; softer hits only clink.
-                if (other.relativeVelocity.sqrMagnitude >= groundHitPower)
+                if (collision.relativeVelocity.sqrMagnitude >= groundHitPower)
                 {
                     SFX_Storage.bottleHitGroundSFX();
                     S_Transform.InstantiateObject(brokenBottlePrefab, transform.position, transform.rotation);

@@ -10,8 +10,7 @@ public static class PlayerPrefsBool
     public static bool GetBool(string name)
     {
         // Only a stored 1 reads true; a missing key reads as 0, so false.
-        var isSet = PlayerPrefs.GetInt(name) == 1;
-        return isSet;
+        return PlayerPrefs.GetInt(name) == 1;
     }
 
     public static bool GetBool(string name, bool defaultValue)

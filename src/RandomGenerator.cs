@@ -30,11 +30,7 @@ public class RandomGenerator : MonoBehaviour
             "Piss Vodka 66%"
         };
 
-        var randomizer = new Random();
         // Next(Length) returns 0 to Length - 1, so the index always stays inside the array.
-        var randomDrink = randomizer.Next(randomDrinkNames.Length);
-        var randomDrinkName = randomDrinkNames[randomDrink];
-
-        m_objectName = randomDrinkName;
+        m_objectName = randomDrinkNames[new Random().Next(randomDrinkNames.Length)];
     }
 }

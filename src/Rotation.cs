@@ -19,12 +19,10 @@ public class Rotation : MonoBehaviour
     }
     private void LateUpdate()
     {
-        var elapsedTime = Time.time;
-
         // Example: at Time.time 12, rotSpeedX .5 gives 6, and PingPong(6, 5) returns 4.
-        var xAxis = Mathf.PingPong(rotSpeedX * elapsedTime, rotLengthX);
-        var yAxis = Mathf.PingPong(rotSpeedY * elapsedTime, rotLengthY);
-        var zAxis = Mathf.PingPong(rotSpeedZ * elapsedTime, rotLengthZ);
+        var xAxis = Mathf.PingPong(rotSpeedX * Time.time, rotLengthX);
+        var yAxis = Mathf.PingPong(rotSpeedY * Time.time, rotLengthY);
+        var zAxis = Mathf.PingPong(rotSpeedZ * Time.time, rotLengthZ);
 
         // Angle is degrees per second times frame time, so the turn rate does not depend on frame
         // rate.

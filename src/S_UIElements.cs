@@ -22,8 +22,7 @@ public class S_UIElements : MonoBehaviour
     {
         var padding = 10f;
         // The background is the text size plus 10 on each side: a 100 by 20 text gives 120 by 40.
-        var backgroundSize = new Vector2(InteractionUI_Text.preferredWidth + padding * 2f, InteractionUI_Text.preferredHeight + padding * 2f);
-        InteractionUI.sizeDelta = backgroundSize;
+        InteractionUI.sizeDelta = new Vector2(InteractionUI_Text.preferredWidth + padding * 2f, InteractionUI_Text.preferredHeight + padding * 2f);
     }
 
     public static void ShowInteractionUI(string objectName)

@@ -38,10 +38,8 @@ public class UIElements : MonoBehaviour
     static void InteractionUI_BackgroundSize()
     {
         float padding = 10f;
-        Vector2 interactionUI_BackgroundSize = new Vector2(InteractableObjectText.preferredWidth + padding * 2,
-                                       InteractableObjectText.preferredHeight + padding * 2);
-
-        InteractionUI_Background.sizeDelta = interactionUI_BackgroundSize;
+        InteractionUI_Background.sizeDelta = new Vector2(InteractableObjectText.preferredWidth + padding * 2,
+                                                         InteractableObjectText.preferredHeight + padding * 2);
     }
 
     /// INTERACTION UI

@@ -16,10 +16,9 @@ public class Window : Openable
     void OnCollisionEnter(Collision collision)
     {
         
-        Collision other = collision;
-        if (other != null && other.gameObject.GetComponent<CanBreakThings>())
+        if (collision != null && collision.gameObject.GetComponent<CanBreakThings>())
         {
-            if (other.relativeVelocity.sqrMagnitude >= groundHitPower)
+            if (collision.relativeVelocity.sqrMagnitude >= groundHitPower)
             {
                 // Uses the bottle sounds for the window as well: break on hard hits, clink on soft
                 // ones.
