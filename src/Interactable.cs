@@ -78,7 +78,7 @@ public abstract class Interactable : MonoBehaviour
     public virtual void ObjectAction() {}
 
 
-    public virtual void InteractionInfo() { UIElements.ShopwInteractionUI(objectName, isBought, isEmpty); }
+    public virtual void InteractionInfo() { UIElements.ShowInteractionUI(objectName, isBought, isEmpty); }
 
     public virtual void HideInteractionUI() { UIElements.HideInteractionUI(); }
     #endregion

@@ -35,28 +35,28 @@ public class Shop : MonoBehaviour
     {
         // The purchase flag is reset inside each loop; the end result is the same as resetting it
         // once.
-        foreach(Transform item in beerSpawnPoints)
+        foreach(Transform spawnPoint in beerSpawnPoints)
         {
-            Consumeable currentItem =  S_Transform.InstantiateObject(beer, item.position, Quaternion.identity);
+            Consumeable currentItem =  S_Transform.InstantiateObject(beer, spawnPoint.position, Quaternion.identity);
             // Items are parented to their spawn point, so childCount tells whether that point
             // still holds an item.
-            currentItem.transform.parent = item;
+            currentItem.transform.parent = spawnPoint;
             currentItem.canBuy = true;
             productIsBought = false;
         }
 
-        foreach(Transform item in vodkaSpawnPoints)
+        foreach(Transform spawnPoint in vodkaSpawnPoints)
         {
-            Consumeable currentItem =  S_Transform.InstantiateObject(vodka, item.position, Quaternion.identity);
-            currentItem.transform.parent = item;
+            Consumeable currentItem =  S_Transform.InstantiateObject(vodka, spawnPoint.position, Quaternion.identity);
+            currentItem.transform.parent = spawnPoint;
             currentItem.canBuy = true;
             productIsBought = false;
         }
 
-        foreach(Transform item in waterSpawnPoints)
+        foreach(Transform spawnPoint in waterSpawnPoints)
         {
-            Consumeable currentItem =  S_Transform.InstantiateObject(water, item.position, Quaternion.identity);
-            currentItem.transform.parent = item;
+            Consumeable currentItem =  S_Transform.InstantiateObject(water, spawnPoint.position, Quaternion.identity);
+            currentItem.transform.parent = spawnPoint;
             currentItem.canBuy = true;
             productIsBought = false;
         }
@@ -79,14 +79,14 @@ public class Shop : MonoBehaviour
 
     void RespawnProduct()
     {
-        foreach(Transform item in beerSpawnPoints)
+        foreach(Transform spawnPoint in beerSpawnPoints)
         {
             // Only empty points are filled; an item is counted only while it stays parented to the
             // point.
-            if(item.childCount <= 0)
+            if(spawnPoint.childCount <= 0)
             {
-                Consumeable currentItem = S_Transform.InstantiateObject(beer, item.position, Quaternion.identity);
-                currentItem.transform.parent = item;
+                Consumeable currentItem = S_Transform.InstantiateObject(beer, spawnPoint.position, Quaternion.identity);
+                currentItem.transform.parent = spawnPoint;
                 currentItem.canBuy = true;
                 // Resets the amount from the asset as well, in case it was changed before this
                 // point.
@@ -95,24 +95,24 @@ public class Shop : MonoBehaviour
             productIsBought = false;
         }
         
-        foreach(Transform item in vodkaSpawnPoints)
+        foreach(Transform spawnPoint in vodkaSpawnPoints)
         {
-            if(item.childCount <= 0)
+            if(spawnPoint.childCount <= 0)
             {
-                Consumeable currentItem = S_Transform.InstantiateObject(vodka, item.position, Quaternion.identity);
-                currentItem.transform.parent = item;
+                Consumeable currentItem = S_Transform.InstantiateObject(vodka, spawnPoint.position, Quaternion.identity);
+                currentItem.transform.parent = spawnPoint;
                 currentItem.canBuy = true;
                 currentItem.amountToConsume = currentItem.GetComponent<Drink>().so_drink.drinkAmount;
             }
             productIsBought = false;
         }
 
-        foreach(Transform item in waterSpawnPoints)
+        foreach(Transform spawnPoint in waterSpawnPoints)
         {
-            if(item.childCount <= 0)
+            if(spawnPoint.childCount <= 0)
             {
-                Consumeable currentItem = S_Transform.InstantiateObject(water, item.position, Quaternion.identity);
-                currentItem.transform.parent = item;
+                Consumeable currentItem = S_Transform.InstantiateObject(water, spawnPoint.position, Quaternion.identity);
+                currentItem.transform.parent = spawnPoint;
                 currentItem.canBuy = true;
                 currentItem.amountToConsume = currentItem.GetComponent<Drink>().so_drink.drinkAmount;
             }

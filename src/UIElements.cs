@@ -44,7 +44,7 @@ public class UIElements : MonoBehaviour
 
     /// INTERACTION UI
     #region Interaction UI
-    public static void ShopwInteractionUI(string objectName, bool isBought, bool isEmpty)
+    public static void ShowInteractionUI(string objectName, bool isBought, bool isEmpty)
     {
         InteractionUI.SetActive(true);
         InteractableObjectText.text = "" + objectName + "";
