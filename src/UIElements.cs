@@ -51,12 +51,12 @@ public class UIElements : MonoBehaviour
 
         if (isBought == false)
         {
-            InteractableObjectText.text = "'BUY' " + objectName + "";
+            InteractableObjectText.text = "'BUY' " + objectName;
         }
 
         if (isEmpty == true)
         {
-            InteractableObjectText.text = "" + objectName + " is 'EMPTY'";
+            InteractableObjectText.text = objectName + " is 'EMPTY'";
         }
 
         // Must come after the text is set, since preferredWidth and preferredHeight depend on the

@@ -6,14 +6,14 @@ namespace NorreFen.Helper
     /// <summary>
     /// A field takes only one display name, while WhatsThis may be repeated on the same field.
     /// </summary>
-    [System.AttributeUsageAttribute(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
     public sealed class DisplayNameAttribute : PropertyAttribute
     {
         public readonly string displayName;
         public DisplayNameAttribute(string displayName) => this.displayName = displayName;
     }
 
-    [System.AttributeUsageAttribute(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public sealed class WhatsThisAttribute : PropertyAttribute
     {
         public readonly string message;
@@ -23,7 +23,7 @@ namespace NorreFen.Helper
         public WhatsThisAttribute(string message, params object[] unused) => this.message = message;
     }
 
-    [System.AttributeUsageAttribute(AttributeTargets.Class, Inherited = true, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Class, Inherited = true, AllowMultiple = false)]
     public sealed class DocsAttribute : PropertyAttribute
     {
         public readonly string text;
